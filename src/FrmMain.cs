@@ -381,14 +381,15 @@ namespace Kasbi_03_Property
                             // Sales counts are a separate array of 3-byte cells starting at
                             // _endBaseRecordAdress, one per record, in the same order as the
                             // records. That is why this address moves by 3 for each product read.
-                            res = ReadBytesFromAdress(out bm, 3, _repCountAdress);
+                            byte[] bc;
+                            res = ReadBytesFromAdress(out bc, 3, _repCountAdress);
                             if (res == 0)
                             {
                                 double count = 0;
                                 // An unwritten cell (FF FF FF) counts as zero sales, not as
                                 // 16777215.
-                                if (bm[0] == 255 && bm[1] == 255 && bm[2] == 255) count = 0;
-                                else count = CommonOperationClass.GetLongFromByteMas(bm);
+                                if (bc[0] == 255 && bc[1] == 255 && bc[2] == 255) count = 0;
+                                else count = CommonOperationClass.GetLongFromByteMas(bc);
 
                                 // Counts are stored in thousandths, so a stored 1500 becomes 1.5.
                                 dr["GoodSaled"] = (double)count / 1000;
@@ -569,7 +570,7 @@ namespace Kasbi_03_Property
                 //Записываем цену
                 string s = _dr["GoodPrice"].ToString();
                 // Price in hundredths: 12.5 becomes 1250.
-                byte[] bm = CommonOperationClass.GetByteMasFromLong((long)(double.Parse(s) * 100));
+                byte[] bm = CommonOperationClass.GetByteMasFromLong((long)Math.Round(double.Parse(s) * 100));
                 // Reversed so the bytes land in the same order GetLongFromByteMas expects when
                 // reading.
                 Array.Reverse(bm, 0, 3);
@@ -643,7 +644,7 @@ namespace Kasbi_03_Property
                 string countStr = dr["GoodSaled"].ToString();
                 // Sales are written in thousandths, 1.5 becoming 1500, into the parallel count
                 // array.
-                byte[] bm = CommonOperationClass.GetByteMasFromLong((long)(double.Parse(countStr) * 1000));
+                byte[] bm = CommonOperationClass.GetByteMasFromLong((long)Math.Round(double.Parse(countStr) * 1000));
                 Array.Reverse(bm, 0, 3);
                 Array.Copy(bm, 0, currentMas, 0, 3);
 

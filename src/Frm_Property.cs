@@ -1,0 +1,167 @@
+using System;
+using System.IO.Ports;
+using System.Windows.Forms;
+using SKScaner;
+
+namespace Kasbi_03_Property
+{
+    /// <summary>
+    /// Настройки соединения сканера Ш-К.
+    /// </summary>
+    public class Frm_Property : Form
+    {
+        public Scaner _scaner;
+
+        private Label lbl_Port;
+        private ComboBox cb_Port;
+        private Label lbl_BaudRate;
+        private ComboBox cb_BaudRate;
+        private Button btn_Connect;
+        private Button btn_Disconnect;
+        private Button btn_Close;
+
+        public Frm_Property(ref Scaner p_scaner, bool p_isConnect)
+        {
+            InitializeComponent();
+            _scaner = p_scaner;
+
+            Kasbi_03_Property.Properties.Settings def = new Kasbi_03_Property.Properties.Settings();
+            cb_Port.Items.AddRange(SerialPort.GetPortNames());
+            cb_Port.Text = p_isConnect ? _scaner.ComName : def.ScanerPort;
+            cb_BaudRate.SelectedItem = (p_isConnect ? _scaner.Speed : def.ScanerBaudRate).ToString();
+            if (cb_BaudRate.SelectedIndex < 0) cb_BaudRate.SelectedItem = "9600";
+            ShowState();
+
+            ShowDialog();
+        }
+
+        private void ShowState()
+        {
+            bool isConnect = _scaner != null;
+            btn_Connect.Enabled = !isConnect;
+            btn_Disconnect.Enabled = isConnect;
+            cb_Port.Enabled = !isConnect;
+            cb_BaudRate.Enabled = !isConnect;
+        }
+
+        private void btn_Connect_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                _scaner = new Scaner(cb_Port.Text, int.Parse(cb_BaudRate.Text));
+                _scaner.StartScan();
+            }
+            catch
+            {
+                _scaner = null;
+                MessageBox.Show("Не удалось подключить сканер Ш-К к порту '" + cb_Port.Text + "'.",
+                    "Внимание", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            ShowState();
+        }
+
+        private void btn_Disconnect_Click(object sender, EventArgs e)
+        {
+            _scaner.StopScan();
+            _scaner = null;
+            ShowState();
+        }
+
+        private void btn_Close_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void InitializeComponent()
+        {
+            this.lbl_Port = new System.Windows.Forms.Label();
+            this.cb_Port = new System.Windows.Forms.ComboBox();
+            this.lbl_BaudRate = new System.Windows.Forms.Label();
+            this.cb_BaudRate = new System.Windows.Forms.ComboBox();
+            this.btn_Connect = new System.Windows.Forms.Button();
+            this.btn_Disconnect = new System.Windows.Forms.Button();
+            this.btn_Close = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // lbl_Port
+            // 
+            this.lbl_Port.AutoSize = true;
+            this.lbl_Port.Location = new System.Drawing.Point(12, 15);
+            this.lbl_Port.Name = "lbl_Port";
+            this.lbl_Port.Text = "Порт:";
+            // 
+            // cb_Port
+            // 
+            this.cb_Port.Location = new System.Drawing.Point(90, 12);
+            this.cb_Port.Name = "cb_Port";
+            this.cb_Port.Size = new System.Drawing.Size(180, 21);
+            this.cb_Port.TabIndex = 0;
+            // 
+            // lbl_BaudRate
+            // 
+            this.lbl_BaudRate.AutoSize = true;
+            this.lbl_BaudRate.Location = new System.Drawing.Point(12, 42);
+            this.lbl_BaudRate.Name = "lbl_BaudRate";
+            this.lbl_BaudRate.Text = "Скорость:";
+            // 
+            // cb_BaudRate
+            // 
+            this.cb_BaudRate.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cb_BaudRate.Items.AddRange(new object[] {
+            "1200", "2400", "4800", "9600", "19200", "38400", "57600", "115200"});
+            this.cb_BaudRate.Location = new System.Drawing.Point(90, 39);
+            this.cb_BaudRate.Name = "cb_BaudRate";
+            this.cb_BaudRate.Size = new System.Drawing.Size(180, 21);
+            this.cb_BaudRate.TabIndex = 1;
+            // 
+            // btn_Connect
+            // 
+            this.btn_Connect.Location = new System.Drawing.Point(12, 75);
+            this.btn_Connect.Name = "btn_Connect";
+            this.btn_Connect.Size = new System.Drawing.Size(82, 23);
+            this.btn_Connect.TabIndex = 2;
+            this.btn_Connect.Text = "Подключить";
+            this.btn_Connect.Click += new System.EventHandler(this.btn_Connect_Click);
+            // 
+            // btn_Disconnect
+            // 
+            this.btn_Disconnect.Location = new System.Drawing.Point(100, 75);
+            this.btn_Disconnect.Name = "btn_Disconnect";
+            this.btn_Disconnect.Size = new System.Drawing.Size(82, 23);
+            this.btn_Disconnect.TabIndex = 3;
+            this.btn_Disconnect.Text = "Отключить";
+            this.btn_Disconnect.Click += new System.EventHandler(this.btn_Disconnect_Click);
+            // 
+            // btn_Close
+            // 
+            this.btn_Close.Location = new System.Drawing.Point(188, 75);
+            this.btn_Close.Name = "btn_Close";
+            this.btn_Close.Size = new System.Drawing.Size(82, 23);
+            this.btn_Close.TabIndex = 4;
+            this.btn_Close.Text = "Закрыть";
+            this.btn_Close.Click += new System.EventHandler(this.btn_Close_Click);
+            // 
+            // Frm_Property
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(284, 110);
+            this.Controls.Add(this.lbl_Port);
+            this.Controls.Add(this.cb_Port);
+            this.Controls.Add(this.lbl_BaudRate);
+            this.Controls.Add(this.cb_BaudRate);
+            this.Controls.Add(this.btn_Connect);
+            this.Controls.Add(this.btn_Disconnect);
+            this.Controls.Add(this.btn_Close);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "Frm_Property";
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "Настройки соединения сканера Ш-К";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}
