@@ -24,15 +24,17 @@ namespace Kasbi_03_Property
         {
             InitializeComponent();
             _scaner = p_scaner;
+            ShowDialog();
+        }
 
+        private void Frm_Property_Load(object sender, EventArgs e)
+        {
             Kasbi_03_Property.Properties.Settings def = new Kasbi_03_Property.Properties.Settings();
             cb_Port.Items.AddRange(SerialPort.GetPortNames());
-            cb_Port.Text = p_isConnect ? _scaner.ComName : def.ScanerPort;
-            cb_BaudRate.SelectedItem = (p_isConnect ? _scaner.Speed : def.ScanerBaudRate).ToString();
+            cb_Port.Text = _scaner != null ? _scaner.ComName : def.ScanerPort;
+            cb_BaudRate.SelectedItem = (_scaner != null ? _scaner.Speed : def.ScanerBaudRate).ToString();
             if (cb_BaudRate.SelectedIndex < 0) cb_BaudRate.SelectedItem = "9600";
             ShowState();
-
-            ShowDialog();
         }
 
         private void ShowState()
@@ -160,6 +162,7 @@ namespace Kasbi_03_Property
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Настройки соединения сканера Ш-К";
+            this.Load += new System.EventHandler(this.Frm_Property_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

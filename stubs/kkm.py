@@ -19,6 +19,16 @@ import tty
 SIZE = 0x10000
 
 
+def open_link(link):
+    """Opens a raw pty, links its slave at `link` and returns the master (the slave stays open)."""
+    master, slave = os.openpty()
+    tty.setraw(slave)
+    if os.path.lexists(link):
+        os.remove(link)
+    os.symlink(os.ttyname(slave), link)
+    return master
+
+
 def main():
     link = sys.argv[1]
     image = sys.argv[2] if len(sys.argv) > 2 else None
@@ -27,11 +37,7 @@ def main():
         data = open(image, 'rb').read()[:SIZE]
         mem[:len(data)] = data
 
-    master, slave = os.openpty()
-    tty.setraw(slave)
-    if os.path.lexists(link):
-        os.remove(link)
-    os.symlink(os.ttyname(slave), link)
+    master = open_link(link)
     print('KKM on', link, flush=True)
 
     buf = bytearray()

@@ -7,16 +7,13 @@ Each line read on standard input is sent as one scanned code followed by CR.
 """
 import os
 import sys
-import tty
+
+from kkm import open_link
 
 
 def main():
     link = sys.argv[1]
-    master, slave = os.openpty()
-    tty.setraw(slave)
-    if os.path.lexists(link):
-        os.remove(link)
-    os.symlink(os.ttyname(slave), link)
+    master = open_link(link)
     print('Scanner on', link, flush=True)
     for line in sys.stdin:
         code = line.strip()
