@@ -51,6 +51,7 @@ namespace Kasbi_03_Property.Tests
         [Test]
         public void ReportAddsUpSoldCounts()
         {
+            File.WriteAllText(Path.Combine(_tmp, "other.xml"), "<Goods><Good><Name>Хлеб</Name></Good></Goods>");
             Run("tsmi_SaledReport", Choose(_tmp), Message(DialogResult.OK));
             Assert.AreEqual("В указанной папке нет сохраненных сменных отчетов.", _messages[0]);
 

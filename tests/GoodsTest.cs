@@ -76,6 +76,10 @@ namespace Kasbi_03_Property.Tests
         {
             Process scaner;
             string port = StartStub("scaner", out scaner);
+            Run("tsmi_ConnectScaner", Dialog<Frm_Property>(f => { Get<ComboBox>(f, "cb_Port").Text = port + "0"; Click(f, "btn_Connect"); }),
+                Message(DialogResult.OK), CloseDialog<Frm_Property>());
+            StringAssert.StartsWith("Не удалось подключить сканер", _messages[0]);
+            Assert.AreEqual("Не установлено", Label("tssl_ScanerConnect"));
             Run("tsmi_ConnectScaner", Dialog<Frm_Property>(f => { Get<ComboBox>(f, "cb_Port").Text = port; Click(f, "btn_Connect"); }),
                 CloseDialog<Frm_Property>());
             Assert.AreEqual("Установлено", Label("tssl_ScanerConnect"));
@@ -97,6 +101,9 @@ namespace Kasbi_03_Property.Tests
             });
 
             Run("tsmi_ConnectScaner", Dialog<Frm_Property>(f => Click(f, "btn_Disconnect")), CloseDialog<Frm_Property>());
+            Assert.AreEqual("Не установлено", Label("tssl_ScanerConnect"));
+            _main.Dispose();
+            _main = new FrmMain();
             Assert.AreEqual("Не установлено", Label("tssl_ScanerConnect"));
         }
     }
