@@ -33,7 +33,6 @@ namespace Kasbi_03_Property
             cb_Port.Items.AddRange(SerialPort.GetPortNames());
             cb_Port.Text = _scaner != null ? _scaner.ComName : def.ScanerPort;
             cb_BaudRate.SelectedItem = (_scaner != null ? _scaner.Speed : def.ScanerBaudRate).ToString();
-            if (cb_BaudRate.SelectedIndex < 0) cb_BaudRate.SelectedItem = "9600";
             ShowState();
         }
 

@@ -89,7 +89,6 @@ namespace Kasbi_03_Property
             cb_Port.Items.AddRange(SerialPort.GetPortNames());
             cb_Port.Text = _portName;
             cb_BaudRate.SelectedItem = _baudRate.ToString();
-            if (cb_BaudRate.SelectedIndex < 0) cb_BaudRate.SelectedItem = "9600";
             ShowState();
         }
 

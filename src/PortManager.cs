@@ -14,11 +14,6 @@ namespace Kasbi_03_Property
         private int _firstByteTimeout = 1000;           //ожидание первого байта ответа, мс
         private int _quietTimeout = 100;                //пауза, завершающая ответ, мс
 
-        public bool IsOpen
-        {
-            get { return _port.IsOpen; }
-        }
-
         public void OpenPort(string p_portName, int p_baudRate)
         {
             ClosePort();
@@ -33,13 +28,7 @@ namespace Kasbi_03_Property
 
         public void WriteByteToPort(byte[] p_mas)
         {
-            try
-            {
-                _port.DiscardInBuffer();
-                _port.Write(p_mas, 0, p_mas.Length);
-            }
-            catch (Exception)
-            { }
+            _port.Write(p_mas, 0, p_mas.Length);
         }
 
         //собирает один ответ ККМ; пустой массив, если ответа нет
@@ -53,7 +42,7 @@ namespace Kasbi_03_Property
                 _port.ReadTimeout = _quietTimeout;
                 while (true) answer.Add((byte)_port.ReadByte());
             }
-            catch (Exception)
+            catch (TimeoutException)
             { }
             return answer.ToArray();
         }

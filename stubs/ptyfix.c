@@ -21,7 +21,7 @@ int ioctl(int fd, unsigned long request, ...)
     if (!real_ioctl)
         real_ioctl = (int (*)(int, unsigned long, ...))dlsym(RTLD_NEXT, "ioctl");
     res = real_ioctl(fd, request, arg);
-    if (res == -1 && (errno == ENOTTY || errno == EINVAL) &&
+    if (res == -1 && errno == ENOTTY &&
         (request == TIOCMGET || request == TIOCMSET || request == TIOCMBIS || request == TIOCMBIC)) {
         if (request == TIOCMGET)
             *(int *)arg = 0;

@@ -98,7 +98,7 @@ namespace Kasbi_03_Property.Tests
             Assert.IsTrue(_main.Visible);
             Run("tsmi_Exit", Message(DialogResult.Yes));
             Assert.IsFalse(_main.Visible);
-            Assert.IsFalse(Get<PortManager>(_main, "_portManager").IsOpen);
+            Assert.IsFalse(Get<System.IO.Ports.SerialPort>(Get<PortManager>(_main, "_portManager"), "_port").IsOpen);
         }
     }
 }
