@@ -514,9 +514,10 @@ namespace Kasbi_03_Property
 
                 m = new byte[7];
                 Array.Copy(p_mas, 3, m, 0, 7);
-                // 7 BCD bytes give 14 digits: a 13-digit code, then the department digit.
+                // 7 BCD bytes give 14 digits: the code, padded to 13 with spaces, then the
+                // department digit.
                 string s1 = CommonOperationClass.GetStringFromBCD(m);
-                code = s1.Substring(0, 13);
+                code = s1.Substring(0, 13).TrimEnd(' ');
                 // The register stores the department counting from 0, and the table counts from 1.
                 // ConvertRecordToByte subtracts the 1 again.
                 dept = Convert.ToString(int.Parse(s1.Substring(13, 1)) + 1);
@@ -577,7 +578,7 @@ namespace Kasbi_03_Property
                 Array.Copy(bm, 0, packet, 0, 3);
 
                 //записываем код + отдел
-                s = _dr["GoodCode"].ToString() + Convert.ToString(int.Parse(_dr["Dept"].ToString()) - 1);
+                s = _dr["GoodCode"].ToString().PadRight(13) + Convert.ToString(int.Parse(_dr["Dept"].ToString()) - 1);
                 while (s.Length < 14) s += " ";
                 bm = CommonOperationClass.GetBCDFromString(s);
                 Array.Copy(bm, 0, packet, 3, 7);

@@ -38,7 +38,7 @@ namespace Kasbi_03_Property.Tests
             Process kkm;
             ConnectKkm(StartStub("kkm", out kkm));
             AddGoods(Good("4600000000017", "Хлеб ржаной", 1, 1.15),
-                Good("4600000000024", "Молоко 3,2% 1л", 10, 0.29),
+                Good("46000024", "Молоко 3,2% 1л", 10, 0.29),
                 Good("4600000000031", "Сыр Российский", 3, 123.45));
             Table.Rows[0]["GoodSaled"] = 1.5;
             Table.Rows[2]["GoodSaled"] = 12.345;
