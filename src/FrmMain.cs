@@ -578,8 +578,9 @@ namespace Kasbi_03_Property
                 Array.Copy(bm, 0, packet, 0, 3);
 
                 //записываем код + отдел
-                s = _dr["GoodCode"].ToString().PadRight(13) + Convert.ToString(int.Parse(_dr["Dept"].ToString()) - 1);
-                while (s.Length < 14) s += " ";
+                s = _dr["GoodCode"].ToString();
+                while (s.Length < 13) s += " ";
+                s += Convert.ToString(int.Parse(_dr["Dept"].ToString()) - 1);
                 bm = CommonOperationClass.GetBCDFromString(s);
                 Array.Copy(bm, 0, packet, 3, 7);
 
