@@ -439,34 +439,34 @@ namespace Kasbi_03_Property
         /// </summary>
         private int ReadBytesFromAdress(out byte[] p_mas, int p_countReadingByte, Int16 p_adress)
         {
-            byte[] _z = new byte[11];                           //Команда для чтения отдельной записи товара ККМ
+            byte[] command = new byte[11];                      //Команда для чтения отдельной записи товара ККМ
 
-            _z[0] = 0xA1;
-            _z[1] = 0x00;
-            _z[2] = 0x00;
+            command[0] = 0xA1;
+            command[1] = 0x00;
+            command[2] = 0x00;
             // The length is a single byte, so reads above 255 bytes cannot be expressed.
-            _z[3] = (byte)p_countReadingByte;
+            command[3] = (byte)p_countReadingByte;
             byte[] r = CommonOperationClass.GetByteMasFromShort(p_adress);
             // The two address bytes go out in the reverse of the order GetByteMasFromShort returns
             // them.
-            _z[4] = r[1];
-            _z[5] = r[0];
-            _z[6] = 0xF0;
-            _z[7] = 0x00;
-            _z[8] = 0x00;
-            _z[9] = 0x00;
-            _z[10] = 0x00;
+            command[4] = r[1];
+            command[5] = r[0];
+            command[6] = 0xF0;
+            command[7] = 0x00;
+            command[8] = 0x00;
+            command[9] = 0x00;
+            command[10] = 0x00;
 
             // Byte addition wraps modulo 256. Byte 10 is still zero here, so the sum covers bytes
             // 0 to 9, and the check byte is 0xFF minus that sum.
             byte kontrol = 0x00;
-            foreach (byte bt in _z)
+            foreach (byte bt in command)
             {
                 kontrol += bt;
             }
-            _z[10] = (byte)(0xFF - kontrol);
+            command[10] = (byte)(0xFF - kontrol);
 
-            _portManager.WriteByteToPort(_z);
+            _portManager.WriteByteToPort(command);
             byte[] mas = _portManager.ReadByteFromPort();
             p_mas = new byte[p_countReadingByte];
 
@@ -814,8 +814,8 @@ namespace Kasbi_03_Property
 
             // The first cell holds RecordNumber, so subtracting 1 gives the row index. This holds
             // only while numbering stays contiguous.
-            int selectedGoodCode = int.Parse(dgv_Table.SelectedRows[0].Cells[0].Value.ToString());
-            _frmGoodManager = new Frm_GoogManager(_dt_GoodTable.Rows[selectedGoodCode - 1],_scaner);
+            int selectedRecordNumber = int.Parse(dgv_Table.SelectedRows[0].Cells[0].Value.ToString());
+            _frmGoodManager = new Frm_GoogManager(_dt_GoodTable.Rows[selectedRecordNumber - 1],_scaner);
             _frmGoodManager.btn_Apply.Click += new EventHandler(UpdateGood);
             _frmGoodManager.ShowDialog();
         }
