@@ -392,7 +392,7 @@ namespace Kasbi_03_Property
                                 else count = CommonOperationClass.GetLongFromByteMas(bc);
 
                                 // Counts are stored in thousandths, so a stored 1500 becomes 1.5.
-                                dr["GoodSaled"] = (double)count / 1000;
+                                dr["GoodSaled"] = count / 1000;
 
                                 _repCountAdress += 3;
 
@@ -411,8 +411,7 @@ namespace Kasbi_03_Property
 
 
                     // Two records of 27 bytes each.
-                    Int16 packetSize = 54;
-                    recordAdress += packetSize;
+                    recordAdress += 54;
 
                 }
             }
@@ -684,8 +683,7 @@ namespace Kasbi_03_Property
             command[2] = 0x00;
             command[3] = (byte)(p_mas.Length);
 
-            byte[] add = new byte[2];
-            add = CommonOperationClass.GetByteMasFromShort(p_adress);
+            byte[] add = CommonOperationClass.GetByteMasFromShort(p_adress);
 
             command[4] = add[1];
             command[5] = add[0];
@@ -961,7 +959,7 @@ namespace Kasbi_03_Property
             if (f.ShowDialog() == DialogResult.OK)
             {
                 // Frm_Report receives the chosen folder of saved shift files.
-                Frm_Report _frmRep = new Frm_Report(f);
+                new Frm_Report(f);
             }
 
         }
