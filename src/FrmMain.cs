@@ -368,8 +368,8 @@ namespace Kasbi_03_Property
                     {
                         for (int i = 0; i < 2; i++)
                         {
-                            byte[] m = new byte[27];
-                            Array.Copy(bm, i * 27, m, 0, 27);
+                            byte[] m = new byte[_recordLength];
+                            Array.Copy(bm, i * _recordLength, m, 0, _recordLength);
                             DataRow dr = GetRecordFromMas(m);
 
                             if (dr == null)
